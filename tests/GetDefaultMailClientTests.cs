@@ -1,0 +1,71 @@
+using Microsoft.Win32;
+using System;
+using System.Diagnostics;
+using Xunit;
+
+namespace GetDefaultMailClient
+{
+	public class GetDefaultMailClientTests : IDisposable
+	{
+		private static void Set(RegistryKey hive, string value)
+		{
+			using (RegistryKey registryKey = hive.CreateSubKey(@"SOFTWARE\Clients\Mail"))
+			{
+				if (value == null)
+				{
+					registryKey.DeleteValue("", false);
+				}
+				else
+				{
+					registryKey.SetValue("", value);
+				}
+			}
+		}
+
+		private static EnDefaultMailClient Execute(string user, string machine)
+		{
+			Set(Registry.CurrentUser, user);
+			Set(Registry.LocalMachine, machine);
+			return GetDefaultMailClient.Execute();
+		}
+
+		public void Dispose()
+		{
+			Execute(null, null);
+		}
+
+		[Fact]
+		public void ProgramPrintsClientAndWaitsForKey()
+		{
+			Execute("Microsoft Outlook", null);
+			ProcessStartInfo startInfo = new ProcessStartInfo("mono", typeof(EnDefaultMailClient).Assembly.Location) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
+			using (Process process = Process.Start(startInfo))
+			{
+				process.StandardInput.WriteLine();
+				Assert.Equal("Default Mail Client: Outlook", process.StandardOutput.ReadLine());
+				Assert.True(process.WaitForExit(30000));
+			}
+		}
+
+		[Theory]
+		[InlineData("IBM Notes", "Microsoft Outlook", EnDefaultMailClient.Notes)]
+		[InlineData("", "Microsoft Outlook", EnDefaultMailClient.Outlook)]
+		[InlineData(null, "Lotus Notes", EnDefaultMailClient.Notes)]
+		public void UserValueWinsUnlessEmpty(string user, string machine, EnDefaultMailClient expected)
+		{
+			Assert.Equal(expected, Execute(user, machine));
+		}
+
+		[Theory]
+		[InlineData("Microsoft Outlook", EnDefaultMailClient.Outlook)]
+		[InlineData("Lotus Notes", EnDefaultMailClient.Notes)]
+		[InlineData("IBM Notes", EnDefaultMailClient.Notes)]
+		[InlineData("HCL Notes", EnDefaultMailClient.Notes)]
+		[InlineData("microsoft outlook", EnDefaultMailClient.Unknown)]
+		[InlineData(null, EnDefaultMailClient.None)]
+		public void NamesMatchExactly(string user, EnDefaultMailClient expected)
+		{
+			Assert.Equal(expected, Execute(user, null));
+		}
+	}
+}
