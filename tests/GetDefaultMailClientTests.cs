@@ -7,7 +7,7 @@ namespace GetDefaultMailClient
 {
 	public class GetDefaultMailClientTests : IDisposable
 	{
-		private static void Set(RegistryKey hive, string value)
+		private static void SetDefaultValue(RegistryKey hive, string value)
 		{
 			using (RegistryKey registryKey = hive.CreateSubKey(@"SOFTWARE\Clients\Mail"))
 			{
@@ -22,22 +22,21 @@ namespace GetDefaultMailClient
 			}
 		}
 
-		private static EnDefaultMailClient Execute(string user, string machine)
+		private static void Set(string user, string machine)
 		{
-			Set(Registry.CurrentUser, user);
-			Set(Registry.LocalMachine, machine);
-			return GetDefaultMailClient.Execute();
+			SetDefaultValue(Registry.CurrentUser, user);
+			SetDefaultValue(Registry.LocalMachine, machine);
 		}
 
 		public void Dispose()
 		{
-			Execute(null, null);
+			Set(null, null);
 		}
 
 		[Fact]
 		public void ProgramPrintsClientAndWaitsForKey()
 		{
-			Execute("Microsoft Outlook", null);
+			Set("Microsoft Outlook", null);
 			ProcessStartInfo startInfo = new ProcessStartInfo("mono", typeof(EnDefaultMailClient).Assembly.Location) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
 			using (Process process = Process.Start(startInfo))
 			{
@@ -53,7 +52,8 @@ namespace GetDefaultMailClient
 		[InlineData(null, "Lotus Notes", EnDefaultMailClient.Notes)]
 		public void UserValueWinsUnlessEmpty(string user, string machine, EnDefaultMailClient expected)
 		{
-			Assert.Equal(expected, Execute(user, machine));
+			Set(user, machine);
+			Assert.Equal(expected, GetDefaultMailClient.Execute());
 		}
 
 		[Theory]
@@ -65,7 +65,8 @@ namespace GetDefaultMailClient
 		[InlineData(null, EnDefaultMailClient.None)]
 		public void NamesMatchExactly(string user, EnDefaultMailClient expected)
 		{
-			Assert.Equal(expected, Execute(user, null));
+			Set(user, null);
+			Assert.Equal(expected, GetDefaultMailClient.Execute());
 		}
 	}
 }
